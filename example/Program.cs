@@ -32,8 +32,8 @@ public static class Level
         var walker = new GameObject();
         walker.AddComponent<Rigidbody2D>().isKinematic = true;
         enemy = Add<GroundEnemie>(walker);
-        enemy.normalSpeed = 50;
-        enemy.chasingSpeed = 100;
+        enemy.normalSpeed = 1;
+        enemy.chasingSpeed = 2;
 
         ground = Add<Ground>(new GameObject("Ground"));
         ground.enemies = new() { enemy };

@@ -23,6 +23,6 @@ public class GroundEnemie : Obstacle
 
     void Update()
     {
-        rb.velocity = movSpeed * direction * Vector2.right  * Time.deltaTime;
+        rb.velocity = movSpeed * direction * Vector2.right;
     }
 }

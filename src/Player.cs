@@ -69,7 +69,7 @@ public class Player : MonoBehaviour
                 {
                     anim.Play("birdFly");
                     anim.SetInteger("state", 1);
-                    state = State.WALKING;
+                    state = State.FLIYING;
                 }
             }
             else if (Mathf.Abs(rb.velocity.x) > 0)
@@ -95,10 +95,10 @@ public class Player : MonoBehaviour
                 transform.localScale = new Vector3(1, 1, 1);
             else if (rb.velocity.x < 0)
                 transform.localScale = new Vector3(-1, 1, 1);
-
-            if (rb.velocity.y == 0 && state == State.DEAD)
-                anim.Play("Dead");
         }
+
+        if (rb.velocity.y == 0 && state == State.DEAD)
+            anim.Play("Dead");
     }
 
     public void Die(int index)

@@ -116,21 +116,21 @@ public class GameTests
     public void GroundSpeedsTheEnemyWhileTheBirdStandsOnIt()
     {
         Engine.Touch(bird.gameObject, Level.ground.gameObject);
-        Assert.Equal(100, Level.enemy.movSpeed);
+        Assert.Equal(2, Level.enemy.movSpeed);
         Engine.Leave(bird.gameObject, Level.ground.gameObject);
-        Assert.Equal(50, Level.enemy.movSpeed);
+        Assert.Equal(1, Level.enemy.movSpeed);
     }
 
     [Fact]
     public void EnemyPatrolsAndTurnsAtTheTurningPoint()
     {
         var enemy = Level.enemy.GetComponent<Rigidbody2D>();
-        Assert.Equal(50 * Time.deltaTime, enemy.velocity.x);
+        Assert.Equal(1, enemy.velocity.x);
         Engine.Enter(Level.frog.gameObject, Level.turningPoint.gameObject);
         Assert.Equal(1, Level.enemy.direction);
         Engine.Enter(Level.enemy.gameObject, Level.turningPoint.gameObject);
         Frames(1);
-        Assert.Equal(-50 * Time.deltaTime, enemy.velocity.x);
+        Assert.Equal(-1, enemy.velocity.x);
     }
 
     [Fact]
