@@ -45,7 +45,7 @@ public abstract class Animal : MonoBehaviour
         isMoving = true;
         // The target starts at the current position, so the animal stays still until Move sets a
         // new target.
-        nextPos = (Vector2)transform.position;
+        nextPos = transform.position;
         m_anim.SetBool("Moving", true);
     }
 

@@ -15,6 +15,6 @@ public class Frog : Animal
         m_audio.Play();
         // The target moves one step along the current direction; walkDistance 1 facing Left gives
         // x minus 1.
-        nextPos = (Vector2) (transform.position + new Vector3(walkDistance * (int)direction, 0, 0 ));
+        nextPos = transform.position + new Vector3(walkDistance * (int)direction, 0, 0 );
     }
 }
