@@ -29,7 +29,7 @@ public class LvlManager : MonoBehaviour
             StartCoroutine(PlayerDead());
     }
 
-    System.Collections.IEnumerator PlayerDead()
+    IEnumerator PlayerDead()
     {
         // The delay lets the death animation show before the scene named by name reloads.
         yield return new WaitForSeconds(1.5f);
